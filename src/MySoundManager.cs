@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MySoundManager : MonoBehaviour
+{
+	public AudioSource SoundClick;
+
+	public void PlaySoundClick()
+	{
+		SoundClick.Play();
+	}
+}
