@@ -65,3 +65,6 @@ inAppAd.appName = MyGameConstants.APP_NAME_DEFAULT;
 inAppAd.appDescription = "Find the animal hidden in each picture.";
 foreach (UILabel label in inAppAdObject.GetComponentsInChildren<UILabel>())
 	Debug.Log("Host: in-app ad label " + label.gameObject.name + ": " + label.text);
+
+inAppAd.appIcon = "placeholder.png";
+Debug.Log("Host: in-app ad icon arrived: " + ((Texture2D)inAppAdObject.GetComponentInChildren<UITexture>().mainTexture).bytes.Length + " bytes");

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 
@@ -171,14 +172,17 @@ namespace UnityEngine
 			(float)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalSeconds;
 	}
 
-	/// <summary>Reads a local path or file:// URL from disk.</summary>
+	/// <summary>Reads a local path or file:// URL from disk, or fetches an http URL over HTTP,
+	/// through the machine's http_proxy setting.</summary>
 	public class WWW
 	{
+		private static readonly HttpClient http = new HttpClient();
 		internal readonly Task<byte[]> load;
 
 		public WWW(string url)
 		{
-			load = Task.Run(() => File.ReadAllBytes(url.StartsWith("file://") ? new Uri(url).LocalPath : url));
+			load = url.StartsWith("http") ? http.GetByteArrayAsync(url)
+				: Task.Run(() => File.ReadAllBytes(url.StartsWith("file://") ? new Uri(url).LocalPath : url));
 		}
 
 		public bool isDone => load.IsCompleted;

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 using C = MyGameConstants;
@@ -177,6 +178,22 @@ public class JobTests
 		ad.appName = "Name";
 		ad.appDescription = "Description";
 		Assert.Equal(new[] { "7", "Name", "Description" }, labels.Select(l => l.text));
+	}
+
+	[Fact]
+	public void AnAppIconArrivesFromTheIconServerAsItWasSent()
+	{
+		string folder = Directory.CreateTempSubdirectory().FullName;
+		byte[] icon = { 137, 80, 78, 71, 0, 255 };
+		File.WriteAllBytes(Path.Combine(folder, "icon.png"), icon);
+		using WebApplication server = IconServer.Start(folder, "http://127.0.0.1:0");
+		Environment.SetEnvironmentVariable("http_proxy", server.Urls.First());
+		var button = new GameObject("InAppAdButton");
+		MyInAppAdButtonManager ad = button.AddComponent<MyInAppAdButtonManager>();
+		UITexture texture = new GameObject("Icon", button).AddComponent<UITexture>();
+		Engine.Load(button);
+		ad.appIcon = "icon.png";
+		Assert.Equal(icon, ((Texture2D)texture.mainTexture).bytes);
 	}
 
 	[Fact]
