@@ -76,7 +76,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : MonoBehaviour => (T)AddComponent(typeof(T));
 
-		public MonoBehaviour AddComponent(Type type)
+		private MonoBehaviour AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
 				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
@@ -87,7 +87,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public MonoBehaviour GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+		private MonoBehaviour GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>() =>
