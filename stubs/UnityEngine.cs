@@ -79,7 +79,7 @@ namespace UnityEngine
 		private MonoBehaviour AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
-				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+				if (!components.Any(r.m_Type0.IsInstanceOfType)) AddComponent(r.m_Type0);
 			var c = (MonoBehaviour)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
@@ -87,7 +87,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		private MonoBehaviour GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>() =>
