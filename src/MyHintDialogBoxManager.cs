@@ -85,7 +85,7 @@ public class MyHintDialogBoxManager : MonoBehaviour
 	private bool clickDisabled;
 
 	/// <summary>
-	/// Starts disabled, and OnEnable re-arms it, so each showing of the dialog accepts one Cancel.
+	/// Starts disabled, and OnEnable re-arms it, so each showing of the dialog accepts one OK or Cancel.
 	/// </summary>
 	void Awake()
 	{
@@ -110,6 +110,11 @@ public class MyHintDialogBoxManager : MonoBehaviour
 	
 	void OkButtonOnClick(GameObject go)
 	{
+		if(clickDisabled)
+		{
+			return;
+		}
+		
 		// GoBack is called before the delegate runs. A null delegate just closes the dialog.
 		clickDisabled = true;
 		

@@ -162,6 +162,7 @@ public class JobTests
 
 		screens.ShowScreen(dialogObject);
 		UIEventListener.Get(dialog.OkButton).onClick(dialog.OkButton);
+		UIEventListener.Get(dialog.OkButton).onClick(dialog.OkButton);
 		Assert.False(dialogObject.activeSelf);
 		Assert.Equal(new[] { false, true }, answers);
 		Assert.Equal(2, Regex.Matches(output.ToString(), "AudioSource played").Count);
