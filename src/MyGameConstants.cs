@@ -1,9 +1,5 @@
 public class MyGameConstants
 {
-	/// <summary>
-	/// Flurry spaces are matched by exact string equality against the adSpace in each event, so
-	/// these names must match the registered space names character for character.
-	/// </summary>
 	public const string APP_NAME_DEFAULT = "Guess the Hidden Animal";
 	public const string APP_BUNDLE_NAME = "com.dratavan.hiddenanimal";
 	
@@ -19,9 +15,6 @@ public class MyGameConstants
 	public const string ADMOB_ID_BANNER_ANDROID = "YOUR_ADMOB_BANNER_ID";
 	public const string ADMOB_ID_INTERSTITIAL_ANDROID = "YOUR_ADMOB_INTERSTITIAL_ID";
 	public const string ADMOB_TEST_DEVICE = "YOUR_ADMOB_TEST_DEVICE";
-	/// <summary>
-	/// These are static fields, not const, so any code can reassign them at runtime.
-	/// </summary>
 	public const int ADMOB_NUMBER_SCREENS_FOR_INTERSTITIAL = 45;
 	
 	// TAPJOY
@@ -38,6 +31,10 @@ public class MyGameConstants
 	
 	//Flurry
 	public const string FLURRY_APP_API_KEY = "YOUR_FLURRY_API_KEY";
+	/// <summary>
+	/// Flurry spaces are matched by exact string equality against the adSpace in each event, so
+	/// these names must match the registered space names character for character.
+	/// </summary>
 	public const string FLURRY_ID_BANNER = "Guess the Hidden Animal - Banner";
 	public const string FLURRY_ID_INTERSTITIAL = "Guess the Hidden Animal - Interstitial";
 	public const string FLURRY_ID_VIDEO = "Guess the Hidden Animal - Video";
@@ -54,11 +51,10 @@ public class MyGameConstants
 	public const string COIN_PACK5_ID = "coinpack5";
 	
 	//IAP Coin Amount
-	public static int COIN_PACK1_COIN_AMOUNT = 1000;
 	/// <summary>
-	/// Flurry spaces are matched by exact string equality against the adSpace in each event, so
-	/// these names must match the registered space names character for character.
+	/// These are static fields, not const, so any code can reassign them at runtime.
 	/// </summary>
+	public static int COIN_PACK1_COIN_AMOUNT = 1000;
 	public static int COIN_PACK2_COIN_AMOUNT = 2500;
 	public static int COIN_PACK3_COIN_AMOUNT = 7500;
 	public static int COIN_PACK4_COIN_AMOUNT = 20000;
@@ -77,11 +73,11 @@ public class MyGameConstants
 	public static string FILE_HINT_NAME = "libhint.dll";
 
 	//CONNECTIONSTRINGS
-	public static string DB_CONNECTION_STRING_FILE_QUESTION;
 	/// <summary>
 	/// Stay null until MyGameManager.Start builds them from Application.persistentDataPath.
 	/// Anything opening a database before then gets a null connection string.
 	/// </summary>
+	public static string DB_CONNECTION_STRING_FILE_QUESTION;
 	public static string DB_CONNECTION_STRING_FILE_GAMESTATE;
 	public static string DB_CONNECTION_STRING_FILE_HINT;
 	
@@ -133,10 +129,10 @@ public class MyGameConstants
 	public static string[] AVAILABLE_LANGUAGES = {"English", "Spanish", "Korean"};
 
 	//TERMINAL_PARAMETERS
-	public const bool USE_CHOOSE_CATEGORY = false;
 	/// <summary>
 	/// Compile-time constants; changing one takes a rebuild.
 	/// </summary>
+	public const bool USE_CHOOSE_CATEGORY = false;
 	public const bool USE_CHOOSE_STAGE = true;
 	public const bool USE_CHOOSE_LEVEL = true;
 	public const bool USE_IMAGE_IN_LEVEL_BUTTON = false;
