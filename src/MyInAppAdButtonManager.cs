@@ -48,7 +48,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
 		set
 		{
 			_name = value;
-			this.gameObject.GetComponentsInChildren<UILabel>()[1].text = _name;;
+			this.gameObject.GetComponentsInChildren<UILabel>()[1].text = _name;
 		}
 	}
 	
@@ -63,7 +63,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
 		set
 		{
 			_description = value;
-			this.gameObject.GetComponentsInChildren<UILabel>()[2].text = _description;;
+			this.gameObject.GetComponentsInChildren<UILabel>()[2].text = _description;
 		}
 	}
 
